@@ -1,52 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// The scripts keep static instances and the stand-in keeps one scene.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class RuleTests
+/// <summary>
+/// The rules that the jobs rest on.
+/// </summary>
+public class RuleTests : GameScene
 {
-	Pizza pizza;
-
-	public RuleTests()
-	{
-		pizza = new GameObject("Pizza").AddComponent<Pizza>();
-		Pizza.theInstance = pizza;
-	}
-
-	static GameObject Layer()
-	{
-		GameObject layer = new GameObject("layer");
-		layer.AddComponent<SpriteRenderer>().enabled = false;
-		return layer;
-	}
-
-	static Ingredient MakeIngredient(int someNumber)
-	{
-		Ingredient ingredient = new GameObject("ingredient").AddComponent<Ingredient>();
-		ingredient.someNumber = someNumber;
-		ingredient.normal = Layer();
-		ingredient.extra = Layer();
-		ingredient.replacement = Layer();
-		ingredient.extraReplacement = Layer();
-		return ingredient;
-	}
-
-	static IngredientContainer MakeBin(Ingredient ingredient, int states, bool replacement)
-	{
-		GameObject go = new GameObject("bin");
-		go.AddComponent<SpriteRenderer>();
-		IngredientContainer bin = go.AddComponent<IngredientContainer>();
-		bin.ingredient = ingredient;
-		bin.replacement = replacement;
-		bin.states = new Sprite[states];
-		for (int i = 0; i < states; i++)
-		{
-			bin.states[i] = new Sprite();
-		}
-		return bin;
-	}
-
 	static UnityScript.Lang.Array List(params Ingredient[] ingredients)
 	{
 		UnityScript.Lang.Array list = new UnityScript.Lang.Array();
@@ -60,33 +19,31 @@ public class RuleTests
 	[Fact]
 	public void FlavorMatchesInAnyOrderAndCountsDuplicates()
 	{
-		Ingredient cheese = MakeIngredient(1);
-		Ingredient sauce = MakeIngredient(2);
-		Flavor flavor = new GameObject("flavor").AddComponent<Flavor>();
-		flavor.ingredients = new Ingredient[]{cheese, sauce};
-		Assert.True(flavor.Check(List(sauce, cheese)));
-		Assert.False(flavor.Check(List(cheese, cheese)));
-		Assert.False(flavor.Check(List(cheese, sauce, sauce)));
-		Assert.False(flavor.Check(List(cheese)));
+		Flavor margherita = (Flavor)GameObject.Find("Margherita").GetComponent(typeof(Flavor));
+		Flavor extraCheese = (Flavor)GameObject.Find("Extra cheese").GetComponent(typeof(Flavor));
+		Assert.True(margherita.Check(List(pizza.sauce, pizza.cheese)));
+		Assert.False(margherita.Check(List(pizza.cheese, pizza.cheese)));
+		Assert.True(extraCheese.Check(List(pizza.cheese, pizza.sauce, pizza.cheese)));
+		Assert.False(extraCheese.Check(List(pizza.cheese, pizza.sauce, pizza.sauce)));
+		Assert.False(extraCheese.Check(List(pizza.cheese, pizza.sauce)));
 	}
 
 	[Fact]
 	public void BinTakesStockOnlyWhenItPlacesTheIngredient()
 	{
-		Ingredient cheese = MakeIngredient(1);
-		IngredientContainer bin = MakeBin(cheese, 3, false);
-		bin.OnMouseDown();
+		IngredientContainer bin = Bin("cheese-bin");
+		host.Run("click cheese-bin");
 		Assert.Equal(4, bin.amount);
-		Assert.Equal(1, cheese.amountUsed);
-		bin.OnMouseDown();
-		bin.OnMouseDown();
+		Assert.Equal(1, pizza.cheese.amountUsed);
+		host.Run("click cheese-bin");
+		host.Run("click cheese-bin");
 		Assert.Equal(3, bin.amount);
-		Assert.Equal(2, cheese.amountUsed);
+		Assert.Equal(2, pizza.cheese.amountUsed);
 
-		cheese.Reset();
+		pizza.cheese.Reset();
 		bin.amount = 0;
-		bin.OnMouseDown();
-		Assert.Equal(0, cheese.amountUsed);
+		host.Run("click cheese-bin");
+		Assert.Equal(0, pizza.cheese.amountUsed);
 	}
 
 	[Fact]
@@ -95,8 +52,8 @@ public class RuleTests
 		int[] amounts = {0, 1, 2, 4, 5, 9};
 		int[] threeStates = {0, 1, 1, 1, 2, 2};
 		int[] fourStates = {0, 1, 2, 2, 3, 3};
-		IngredientContainer three = MakeBin(null, 3, false);
-		IngredientContainer four = MakeBin(null, 4, false);
+		IngredientContainer three = Bin("cheese-bin");
+		IngredientContainer four = Bin("cheese-shortcut");
 		for (int i = 0; i < amounts.Length; i++)
 		{
 			three.amount = amounts[i];
@@ -111,7 +68,7 @@ public class RuleTests
 	[Fact]
 	public void RefillIsCappedAt100()
 	{
-		IngredientContainer bin = MakeBin(null, 3, false);
+		IngredientContainer bin = Bin("olive-bin");
 		bin.Refill(3);
 		Assert.Equal(8, bin.amount);
 		bin.Refill(95);
@@ -121,7 +78,7 @@ public class RuleTests
 	[Fact]
 	public void IngredientShowsNormalThenExtraAndReachesThePizza()
 	{
-		Ingredient cheese = MakeIngredient(1);
+		Ingredient cheese = pizza.cheese;
 		cheese.Use(false);
 		Assert.True(cheese.normal.renderer.enabled);
 		Assert.False(cheese.extra.renderer.enabled);
