@@ -46,7 +46,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public List<Component> components = new List<Component>();
+		internal List<Component> components = new List<Component>();
 
 		public GameObject(string name)
 		{
@@ -85,15 +85,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls the method of that name, taking no arguments, on every script of this object that
-		/// has one.
+		/// Calls the method of that name, taking no arguments, on every component of this object
+		/// that has one.
 		/// </summary>
 		public void SendMessage(string methodName)
 		{
 			foreach (Component component in components.ToArray())
 			{
 				var method = component.GetType().GetMethod(methodName, Type.EmptyTypes);
-				if (component is MonoBehaviour && method != null)
+				if (method != null)
 				{
 					method.Invoke(component, null);
 				}
