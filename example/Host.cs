@@ -189,12 +189,12 @@ public class Host
 		Ingredient[] ingredients = {pizza.cheese, pizza.sauce, pizza.olive, pizza.onion};
 		for (int i = 0; i < ingredients.Length; i++)
 		{
-			buttons.Add(Bin(ingredients[i], "-bin", 3 + i % 2));
-			buttons.Add(Bin(ingredients[i], "-shortcut", 4 - i % 2));
+			buttons.Add(Bin(ingredients[i], false, 3 + i % 2));
+			buttons.Add(Bin(ingredients[i], true, 4 - i % 2));
 		}
-		buttons.Add(Button<SendButton>("send"));
-		buttons.Add(Button<DiscardButton>("discard"));
-		buttons.Add(Button<MaydayButton>("mayday"));
+		buttons.Add(Button<SendButton>("send", false).gameObject);
+		buttons.Add(Button<DiscardButton>("discard", false).gameObject);
+		buttons.Add(Button<MaydayButton>("mayday", false).gameObject);
 		game.pizzaButtons = buttons.ToArray();
 		MakeFlavor("Margherita", pizza.cheese, pizza.sauce);
 		MakeFlavor("Olives", pizza.cheese, pizza.sauce, pizza.olive);
@@ -232,29 +232,27 @@ public class Host
 		return ingredient;
 	}
 
-	// A bin shows the sprite for its stock of 5 at start.
-	static GameObject Bin(Ingredient ingredient, string kind, int states)
+	// A bin shows the sprite for its stock of 5 at start; a shortcut bin is round.
+	static GameObject Bin(Ingredient ingredient, bool replacement, int states)
 	{
-		GameObject go = Button<IngredientContainer>(ingredient.gameObject.name + kind);
-		IngredientContainer bin = (IngredientContainer)go.GetComponent(typeof(IngredientContainer));
+		IngredientContainer bin = Button<IngredientContainer>(ingredient.gameObject.name + (replacement ? "-shortcut" : "-bin"), replacement);
 		bin.ingredient = ingredient;
-		bin.replacement = kind == "-shortcut";
+		bin.replacement = replacement;
 		string[] names = (states == 3) ? new string[]{"empty", "low", "full"} : new string[]{"empty", "one", "low", "full"};
 		bin.states = new Sprite[states];
 		for (int i = 0; i < states; i++)
 		{
 			bin.states[i] = new Sprite();
-			bin.states[i].name = go.name + ":" + names[i];
+			bin.states[i].name = bin.gameObject.name + ":" + names[i];
 		}
-		go.AddComponent<SpriteRenderer>().sprite = bin.states[states - 1];
-		return go;
+		bin.gameObject.AddComponent<SpriteRenderer>().sprite = bin.states[states - 1];
+		return bin.gameObject;
 	}
 
-	static GameObject Button<T>(string name) where T : MonoBehaviour, new()
+	static T Button<T>(string name, bool round) where T : MonoBehaviour, new()
 	{
 		GameObject go = new GameObject(name);
-		go.AddComponent<T>();
-		if (name.EndsWith("-shortcut"))
+		if (round)
 		{
 			go.AddComponent<CircleCollider2D>();
 		}
@@ -262,7 +260,7 @@ public class Host
 		{
 			go.AddComponent<BoxCollider2D>();
 		}
-		return go;
+		return go.AddComponent<T>();
 	}
 
 	static void MakeFlavor(string flavorName, params Ingredient[] ingredients)
