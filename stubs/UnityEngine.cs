@@ -61,14 +61,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in FindObjectsOfType(typeof(GameObject)))
-			{
-				if (go.name == name)
-				{
-					return go;
-				}
-			}
-			return null;
+			return scene.Find(go => go.name == name);
 		}
 
 		public T AddComponent<T>() where T : Component, new()
