@@ -138,8 +138,7 @@ public class Game : MonoBehaviour
 		}
 		for (int i = 0; i < ingredientContainers.Length; i++)
 		{
-			var icontainer = ingredientContainers[i] as IngredientContainer;
-			icontainer.Refill(refills[level]);
+			ingredientContainers[i].Refill(refills[level]);
 		}
 	}
 
@@ -207,5 +206,5 @@ public class Game : MonoBehaviour
 	[NonSerialized]
 	public static Game theInstance;
 
-	public object[] ingredientContainers;
+	public IngredientContainer[] ingredientContainers;
 }
