@@ -66,7 +66,7 @@ public class Game : MonoBehaviour
 	public virtual void  Update()
 	{
 		timeLeft -= Time.deltaTime;
-		if ((timeLeft > 0))
+		if (timeLeft > 0)
 		{
 			UpdateTexts();
 		}
@@ -93,7 +93,7 @@ public class Game : MonoBehaviour
 			completedPizzasSinceStart++;
 		}
 		ColorTextManager colorTextManager = ColorTextManager.Instance();
-		if ((correct && !usingDirty))
+		if (correct && !usingDirty)
 		{
 			timeLeft += 5;
 			colorTextManager.AnnounceRandom(true);
@@ -183,12 +183,12 @@ public class Game : MonoBehaviour
 		{
 			var pizzaButton = pizzaButtons[i];
 			var boxCollider = (BoxCollider2D)pizzaButton.GetComponent(typeof(BoxCollider2D));
-			if ((boxCollider != null))
+			if (boxCollider != null)
 			{
 				boxCollider.enabled = enabled;
 			}
 			var circleCollider = (CircleCollider2D)pizzaButton.GetComponent(typeof(CircleCollider2D));
-			if ((circleCollider != null))
+			if (circleCollider != null)
 			{
 				circleCollider.enabled = enabled;
 			}

@@ -40,13 +40,13 @@ public class Ingredient : MonoBehaviour
 		GameObject obj = null;
 		if (!useReplacement)
 		{
-			if ((amountUsed == 1))
+			if (amountUsed == 1)
 			{
 				obj = normal;
 			}
 			else
 			{
-				if ((amountUsed == 2))
+				if (amountUsed == 2)
 				{
 					obj = extra;
 				}
@@ -54,13 +54,13 @@ public class Ingredient : MonoBehaviour
 		}
 		else
 		{
-			if ((amountUsed == 1))
+			if (amountUsed == 1)
 			{
 				obj = replacement;
 			}
 			else
 			{
-				if ((amountUsed == 2))
+				if (amountUsed == 2)
 				{
 					obj = extraReplacement;
 				}

@@ -30,7 +30,7 @@ public class Intro : MonoBehaviour
 	/// </summary>
 	public virtual void  Update()
 	{
-		if ((contador < 3))
+		if (contador < 3)
 		{
 			contador += Time.deltaTime;
 			return;
