@@ -16,7 +16,7 @@ public class ColorText : MonoBehaviour
 	public virtual void  Slide()
 	{
 		anim.SetTrigger("SlideTrigger");
-		((AudioSource)GetComponent(typeof(AudioSource))).audio.Play();
+		((AudioSource)GetComponent(typeof(AudioSource))).Play();
 	}
 
 	public virtual void  Main()
