@@ -154,11 +154,10 @@ public class Game : MonoBehaviour
 		int second = time % 60;
 		int minute = time / 60;
 		
-		string timeString = minute.ToString("00") + ":" + second.ToString("00");
-		timerText.text = timeString;
+		timerText.text = minute.ToString("00") + ":" + second.ToString("00");
 		pizzasDoneText.text = "done: " + completedPizzasSinceStart;
 		nextRefillText.text = "next refill: " + (checkpoints[level] - completedPizzas) + " pizzas";
-		currentPizzaText.text = "" + OrderManager.Instance().CurrentOrder().flavor.flavorName;
+		currentPizzaText.text = OrderManager.Instance().CurrentOrder().flavor.flavorName;
 		// Needs at least two queued orders.
 		nextPizzaText.text = "next: " + OrderManager.Instance().NextOrder().flavor.flavorName;
 	}
